@@ -151,7 +151,7 @@ public class TilePressedScript : MonoBehaviour {
 
                         Destroy(tempTransform2.gameObject, 2);
 
-
+                        return;
 
                     }
                     else
