@@ -96,10 +96,9 @@ public sealed class GameObject : Object {
 		return component;
 	}
 
+	// Only DontRequireReceiver is asked for: an object with no such method is passed over.
 	public void SendMessage(string methodName, SendMessageOptions options) {
-		bool received = false;
-		foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToArray()) received |= Engine.Send(m, methodName);
-		if (!received && options == SendMessageOptions.RequireReceiver) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+		foreach (MonoBehaviour m in components.OfType<MonoBehaviour>().ToArray()) Engine.Send(m, methodName);
 	}
 
 	public static GameObject Find(string name) {
@@ -107,7 +106,7 @@ public sealed class GameObject : Object {
 	}
 }
 
-public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+public enum SendMessageOptions { DontRequireReceiver }
 
 public class Component : Object {
 	public GameObject gameObject { get; internal set; }
@@ -149,9 +148,7 @@ public class RectTransform : Transform {
 	public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
 }
 
-public class Behaviour : Component { }
-
-public class MonoBehaviour : Behaviour {
+public class MonoBehaviour : Component {
 	internal bool awoken, started;
 	public static void print(object message) { Debug.Log(message); }
 	public void StartCoroutine(IEnumerator routine) { Engine.Step(this, routine); }
@@ -171,10 +168,9 @@ public class WaitForSeconds {
 public class AsyncOperation {
 	internal int scene;
 	public float progress { get; internal set; }
-	public bool isDone { get { return progress >= 1; } }
 }
 
-public class Camera : Behaviour {
+public class Camera : Component {
 	public float aspect = (float)Screen.width / Screen.height;
 	public float orthographicSize = 5;
 
@@ -212,13 +208,13 @@ public class TextAsset : Object {
 }
 
 // Keeps what it was told; it draws nothing.
-public class Animator : Behaviour {
+public class Animator : Component {
 	public string state, trigger;
 	public void Play(string stateName, int layer, float normalizedTime) { state = stateName; }
 	public void SetTrigger(string name) { trigger = name; }
 }
 
-public class Collider2D : Behaviour { }
+public class Collider2D : Component { }
 
 public class BoxCollider2D : Collider2D {
 	public Vector2 size = new Vector2(1, 1);
@@ -240,10 +236,9 @@ public static class Physics2D {
 
 public enum KeyCode { Escape }
 
-public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+public enum TouchPhase { Began, Ended }
 
 public struct Touch {
-	public int fingerId;
 	public Vector2 position;
 	public TouchPhase phase;
 }
@@ -375,7 +370,8 @@ public static class Engine {
 	public static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
 	public static string scene;
 	public static bool quitting;
-	internal static float time;
+	internal static int frames;
+	internal static float time { get { return frames / 60f; } }
 	internal static bool building;
 	internal static int nextScene = -1;
 	internal static AsyncOperation loading;
@@ -447,12 +443,10 @@ public static class Engine {
 	}
 
 	/// <summary>Calls the named message of a behaviour, if it has one; what it throws is printed, as the engine logs it.</summary>
-	internal static bool Send(MonoBehaviour m, string message) {
+	internal static void Send(MonoBehaviour m, string message) {
 		if (!methods.TryGetValue((m.GetType(), message), out MethodInfo method))
 			methods[(m.GetType(), message)] = method = m.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
-		if (method == null) return false;
-		Guard(() => method.Invoke(m, null));
-		return true;
+		if (method != null) Guard(() => method.Invoke(m, null));
 	}
 
 	internal static void Guard(Action action) {
@@ -479,7 +473,7 @@ public static class Engine {
 			if (r.resume <= time) { routines.Remove(r); if (r.owner) Step(r.owner, r.routine); }
 		onFrame?.Invoke();
 		foreach (MonoBehaviour m in Behaviours()) if (m.started) Send(m, "OnGUI");
-		time += deltaTime;
+		frames++;
 		foreach (var d in pendingDestroy.ToArray()) if (d.due <= time) { pendingDestroy.Remove(d); Kill(d.target); }
 		if (loading != null && (loading.progress = Math.Min(0.9f, loading.progress + 0.3f)) >= 0.9f) {
 			loading.progress = 1;
@@ -512,7 +506,7 @@ public static class Engine {
 
 	/// <summary>Fingers down at these screen pixels for one frame, lifted on the next.</summary>
 	public static void Tap(params Vector2[] points) {
-		touches = points.Select((p, i) => new Touch { fingerId = i, position = p, phase = TouchPhase.Began }).ToArray();
+		touches = points.Select(p => new Touch { position = p, phase = TouchPhase.Began }).ToArray();
 		Frame();
 		touches = touches.Select(t => { t.phase = TouchPhase.Ended; return t; }).ToArray();
 		if (!quitting) Frame();
@@ -574,7 +568,7 @@ namespace UnityEngine.Events {
 }
 
 namespace UnityEngine.UI {
-	public class Text : Behaviour {
+	public class Text : Component {
 		public string text;
 	}
 
