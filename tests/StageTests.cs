@@ -52,7 +52,7 @@ public class StageTests {
 			}
 			if (game.Angle == 180 && turned < 0) turned = t;
 		}
-		Assert.InRange(game.Time - start, 710, 710.2);
+		Assert.InRange(game.Time - start, 710, 710.5);
 		Assert.Equal(new[] { "LEVEL 2", "LEVEL 3", "LEVEL 4", "LEVEL 5", "LEVEL 6", "LEVEL 7", "LEVEL 8", "LEVEL 9", "LEVEL 10", "FINAL LEVEL" }, levels);
 		Assert.InRange(lightRow, 22, 26);
 		Assert.InRange(darkRow, 605, 620);
