@@ -60,8 +60,8 @@ public static class Program {
 		return g;
 	}
 
-	static void Camera() {
-		Make("Main Camera", 0, 0).AddComponent<UnityEngine.Camera>().transform.position = new Vector3(0, 0, -10);
+	static void MainCamera() {
+		Make("Main Camera", 0, 0).AddComponent<Camera>().transform.position = new Vector3(0, 0, -10);
 	}
 
 	static void Splash() {
@@ -86,7 +86,7 @@ public static class Program {
 	}
 
 	static void Menu() {
-		Camera();
+		MainCamera();
 		var languages = Make("Idiomas", 0, 0).AddComponent<ZalrivioMotorMultilenguaje>();
 		languages.English = Texts("English");
 		languages.Spanish = Texts("Spanish");
@@ -113,7 +113,7 @@ public static class Program {
 	}
 
 	static void MainStage() {
-		Camera();
+		MainCamera();
 		var stage = Make("Script", 0, 0).AddComponent<StageScript>();
 		stage.gameObject.AddComponent<TouchScript>();
 		stage.tombolContainer = Make("TileContainer", 0, 0).transform;
