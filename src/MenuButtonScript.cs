@@ -57,7 +57,7 @@ public class MenuButtonScript : MonoBehaviour
         {
             float width = (progressBar.parent as RectTransform).rect.width;
             Vector2 newSize = progressBar.sizeDelta;
-            newSize.x = -(width - 1.00f);
+            newSize.x = -(width - width * progressPercent / 100);
             progressBar.sizeDelta = newSize;
         }
     }

@@ -579,7 +579,7 @@ public class StageScript : MonoBehaviour {
 
 
             if (speed < 0.16f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 			
 		}
@@ -589,7 +589,7 @@ public class StageScript : MonoBehaviour {
 
             // This lets speed drift slightly below 0 by the end of the ramp.
             if (speed > 0.0f) {
-                speed = speed - 0.0005f;
+                speed = speed - 0.0005f * Time.deltaTime * 60;
             }
 			
 		}
@@ -612,7 +612,7 @@ public class StageScript : MonoBehaviour {
             }
 
             if (speed < 0.12f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -625,7 +625,7 @@ public class StageScript : MonoBehaviour {
             }
 
             if (speed > 0.1f) {
-                speed = speed - 0.0005f;
+                speed = speed - 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -643,7 +643,7 @@ public class StageScript : MonoBehaviour {
 
 
             if (speed < 0.14f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 
 		}
@@ -664,7 +664,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 130) {
 
             if (speed < 0.15f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -683,7 +683,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 190) {
 
             if (speed < 0.18f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -702,7 +702,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 250) {
 
             if (speed < 0.19f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -737,7 +737,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 312) {
 
             if (speed < 0.15f) {
-                speed = speed + 0.00035f;
+                speed = speed + 0.00035f * Time.deltaTime * 60;
             }
 		}
 
@@ -783,7 +783,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 370) {
 
             if (speed < 0.18f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -802,7 +802,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 430) {
 
             if (speed < 0.19f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -820,7 +820,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 490) {
 
             if (speed < 0.2f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -839,7 +839,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 550) {
 
             if (speed < 0.22f) {
-                speed = speed + 0.0005f;
+                speed = speed + 0.0005f * Time.deltaTime * 60;
             }
 		}
 
@@ -877,7 +877,9 @@ public class StageScript : MonoBehaviour {
 
 	
 		//tombolContainer
-		tombolContainer.position +=  Vector3.down * speed;
+		// speed and its ramp steps are per frame at 60 frames a second; the frame time scales them,
+		// so the scroll keeps to the seconds of the schedule at any frame rate.
+		tombolContainer.position +=  Vector3.down * speed * Time.deltaTime * 60;
 
 
 

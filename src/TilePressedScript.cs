@@ -332,6 +332,7 @@ public class TilePressedScript : MonoBehaviour {
                         PlayerPrefs.SetInt("Corazones", PlayerPrefs.GetInt("Corazones")-1);
 
                         GlobalScript.Instance.setGameOverPos(transform.position);
+                        pressed = true;
                         //cancel existing tween to avoid error
                         LeanTween.cancelAll(true);
 
@@ -349,10 +350,11 @@ public class TilePressedScript : MonoBehaviour {
 
 
 		if (isEnd) {
-			// The end tile's game-over has no guard here, so it is created again on every frame
-			// while the tile is below -3 and above -6, where it is removed.
-			if (transform.position.y < -3)
+			// The pressed flag makes the end tile's game-over come once, not on every frame while
+			// the tile is below -3 and above -6, where it is removed.
+			if (transform.position.y < -3 && pressed == false)
 			{
+				pressed = true;
 				theStage.isLostLevel  = false;
 
 				Transform tempTransform = GlobalScript.Instance.gameOverInterfacePrefab;

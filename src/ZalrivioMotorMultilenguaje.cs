@@ -336,9 +336,9 @@ public class ZalrivioMotorMultilenguaje : MonoBehaviour {
 		if (textoElegido == null)
 			textoElegido = English.text;
 		
-		// Splits on the running platform's newline. Empty entries are dropped, so blank lines in
-		// the file take no number and the lines after them move up.
-		string[] lineas = textoElegido.Split(new string[] { Environment.NewLine}, StringSplitOptions.RemoveEmptyEntries);
+		// Splits on Windows or Unix line ends, whichever the file has. Empty entries are dropped, so
+		// blank lines in the file take no number and the lines after them move up.
+		string[] lineas = textoElegido.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
 		
 		int lenghtArchivo = lineas.Length;
 		
