@@ -539,6 +539,9 @@ public class StageScript : MonoBehaviour {
 		// contadorSegundos advances only while playing, so the whole schedule is measured from the
 		// first dark-tile tap, not from scene load.
 		contadorSegundos = contadorSegundos + Time.deltaTime;
+		// speed and its ramp steps are per frame at 60 frames a second; this scales them by the
+		// frame time, so the scroll keeps to the seconds of the schedule at any frame rate.
+		float frameScale = Time.deltaTime * 60;
 
 		if (controladorVideo == 0){
 			varFichaInicial = GameObject.Find ("TileStart(Clone)");
@@ -579,7 +582,7 @@ public class StageScript : MonoBehaviour {
 
 
             if (speed < 0.16f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 			
 		}
@@ -589,7 +592,7 @@ public class StageScript : MonoBehaviour {
 
             // This lets speed drift slightly below 0 by the end of the ramp.
             if (speed > 0.0f) {
-                speed = speed - 0.0005f * Time.deltaTime * 60;
+                speed = speed - 0.0005f * frameScale;
             }
 			
 		}
@@ -612,7 +615,7 @@ public class StageScript : MonoBehaviour {
             }
 
             if (speed < 0.12f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -625,7 +628,7 @@ public class StageScript : MonoBehaviour {
             }
 
             if (speed > 0.1f) {
-                speed = speed - 0.0005f * Time.deltaTime * 60;
+                speed = speed - 0.0005f * frameScale;
             }
 		}
 
@@ -643,7 +646,7 @@ public class StageScript : MonoBehaviour {
 
 
             if (speed < 0.14f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 
 		}
@@ -664,7 +667,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 130) {
 
             if (speed < 0.15f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -683,7 +686,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 190) {
 
             if (speed < 0.18f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -702,7 +705,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 250) {
 
             if (speed < 0.19f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -737,7 +740,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 312) {
 
             if (speed < 0.15f) {
-                speed = speed + 0.00035f * Time.deltaTime * 60;
+                speed = speed + 0.00035f * frameScale;
             }
 		}
 
@@ -783,7 +786,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 370) {
 
             if (speed < 0.18f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -802,7 +805,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 430) {
 
             if (speed < 0.19f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -820,7 +823,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 490) {
 
             if (speed < 0.2f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -839,7 +842,7 @@ public class StageScript : MonoBehaviour {
 		else if (contadorSegundos < 550) {
 
             if (speed < 0.22f) {
-                speed = speed + 0.0005f * Time.deltaTime * 60;
+                speed = speed + 0.0005f * frameScale;
             }
 		}
 
@@ -877,9 +880,7 @@ public class StageScript : MonoBehaviour {
 
 	
 		//tombolContainer
-		// speed and its ramp steps are per frame at 60 frames a second; the frame time scales them,
-		// so the scroll keeps to the seconds of the schedule at any frame rate.
-		tombolContainer.position +=  Vector3.down * speed * Time.deltaTime * 60;
+		tombolContainer.position +=  Vector3.down * speed * frameScale;
 
 
 
