@@ -62,13 +62,13 @@ public class GameEndScript : MonoBehaviour {
 	
 		textUI = GlobalScript.Instance.textUI;
 
-		textUI = (TextMesh)Instantiate(textUI);
+		textUI = Instantiate(textUI);
 		textUI.transform.parent = gameObject.transform;
 		textUI.transform.position = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y+3,gameObject.transform.position.z-1);
 		textUI.fontSize = 800;
 		textUI.color = Color.white;
 
-		TextMesh newHighScore = (TextMesh)Instantiate(textUI);
+		TextMesh newHighScore = Instantiate(textUI);
 		newHighScore.transform.parent = gameObject.transform;
 		newHighScore.transform.position = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y+4,gameObject.transform.position.z-1);
 		newHighScore.fontSize = 250;
@@ -103,7 +103,7 @@ public class GameEndScript : MonoBehaviour {
 		
 		print("Numero-Partida "+varNumeroPartidaString);
 		print("Numero-Fichas "+varNumeroFichas);
-		googleAnalytics.LogEvent("NumeroDePartida",varNumeroPartidaString,"FichasConseguidas",(long)varNumeroFichasEntero);
+		googleAnalytics.LogEvent("NumeroDePartida",varNumeroPartidaString,"FichasConseguidas",varNumeroFichasEntero);
 		googleAnalytics.LogEvent("FichasConseguidas", varNumeroFichas, "FichasConseguidas", 1);
 		
 		

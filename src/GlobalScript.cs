@@ -165,7 +165,7 @@ public class GlobalScript : MonoBehaviour {
 		public void createTextMesh(string text, Vector3 pos, int fontsize = 250){
 		// Clones the textUI prefab at a world position, with no parent.
 		TextMesh sampleTextMesh = textUI;
-		sampleTextMesh = (TextMesh)Instantiate(sampleTextMesh);
+		sampleTextMesh = Instantiate(sampleTextMesh);
 		sampleTextMesh.transform.position = pos;
 		sampleTextMesh.fontSize = fontsize;
 		sampleTextMesh.text = text;

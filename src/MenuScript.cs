@@ -7,7 +7,7 @@ public class MenuScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		Camera.main.aspect = (float)0.6;
+		Camera.main.aspect = 0.6f;
 		// A missing key reads as 0, which is shown until a score is saved.
 		VarScore = PlayerPrefs.GetFloat("HighScoreArcade");
 		TextoScore1.text = VarScore.ToString();

@@ -169,7 +169,7 @@ public class StageScript : MonoBehaviour {
 	/// </summary>
 	void generateStartTile()
 	{
-		Transform tempTransform = (Transform)Instantiate(buttonStart);
+		Transform tempTransform = Instantiate(buttonStart);
 		tempTransform.parent = tombolContainer.transform;
 		tempTransform.position = new Vector2 (0f, -3.73f);
 	}
@@ -411,10 +411,10 @@ public class StageScript : MonoBehaviour {
 				button = buttonWhite;
 			}
 
-			button = (Transform)Instantiate(button);
+			button = Instantiate(button);
 			button.transform.parent = tombolContainer.transform;
 			// Column x values come out as -2.25, -0.75, 0.75 and 2.25.
-			button.position = new Vector3 (-2.25f + ((float)i * 1.5f), posY, varZ);
+			button.position = new Vector3 (-2.25f + (i * 1.5f), posY, varZ);
 
 			// tileID is the column index 0 to 3. Every prefab spawned here must carry a
 			// TilePressedScript, or GetComponent returns null and this line throws.
@@ -436,9 +436,9 @@ public class StageScript : MonoBehaviour {
 				button = buttonBlack;
 				varZ = -1;
 		
-			button = (Transform)Instantiate(button);
+			button = Instantiate(button);
 			button.transform.parent = tombolContainer.transform;
-			button.position = new Vector3 (-2.25f + ((float)i * 1.5f), posY, varZ);
+			button.position = new Vector3 (-2.25f + (i * 1.5f), posY, varZ);
 
 
 			button.GetComponent <TilePressedScript> ().tileID = i;
@@ -458,9 +458,9 @@ public class StageScript : MonoBehaviour {
 
 			button = buttonWhite;
 
-			button = (Transform)Instantiate(button);
+			button = Instantiate(button);
 			button.transform.parent = tombolContainer.transform;
-			button.position = new Vector3 (-2.25f + ((float)i * 1.5f), posY, varZ);
+			button.position = new Vector3 (-2.25f + (i * 1.5f), posY, varZ);
 
 
 			button.GetComponent <TilePressedScript> ().tileID = i;
@@ -475,7 +475,7 @@ public class StageScript : MonoBehaviour {
 	/// </summary>
 	void generateEndTile()
 	{
-		Transform tempTransform = (Transform)Instantiate(buttonEnd);
+		Transform tempTransform = Instantiate(buttonEnd);
 		tempTransform.parent = tombolContainer.transform;
 		tempTransform.position = new Vector2 (0f, 6.25f);
 	}

@@ -144,7 +144,7 @@ public class TilePressedScript : MonoBehaviour {
 
                         PlayerPrefs.SetInt("Corazones", PlayerPrefs.GetInt("Corazones")-1);
 
-                        Transform tempTransform2 = (Transform)Instantiate(tombolWrong);
+                        Transform tempTransform2 = Instantiate(tombolWrong);
                         tempTransform2.parent = theStage.tombolContainer.transform;
 
                         tempTransform2.position = gameObject.transform.position;
@@ -270,7 +270,7 @@ public class TilePressedScript : MonoBehaviour {
 
 
 
-        Transform tempTransform2 = (Transform)Instantiate(tombolWrong);
+        Transform tempTransform2 = Instantiate(tombolWrong);
         tempTransform2.parent = theStage.tombolContainer.transform;
         tempTransform2.position = GlobalScript.Instance.getGameOverPos();
 
@@ -311,7 +311,7 @@ public class TilePressedScript : MonoBehaviour {
 
                         PlayerPrefs.SetInt("Corazones", PlayerPrefs.GetInt("Corazones")-1);
 
-                        Transform tempTransform2 = (Transform)Instantiate(tombolWrong);
+                        Transform tempTransform2 = Instantiate(tombolWrong);
                         tempTransform2.parent = theStage.tombolContainer.transform;
 					// The wrong marker is drawn 3 units above the missed tile so it stays on
 					// screen.
