@@ -68,16 +68,11 @@ public class GlobalScript : MonoBehaviour {
 
 //get the high score from registry 
 		public float getHighScore(){
-				float temp = 0;
-	
 		if (!PlayerPrefs.HasKey("HighScoreArcade"))
 			PlayerPrefs.SetFloat("HighScoreArcade", 0);
 		
 		
-				temp = PlayerPrefs.GetFloat("HighScoreArcade");
-
-
-				return temp;
+				return PlayerPrefs.GetFloat("HighScoreArcade");
 		}
 
 		//set high score
@@ -115,9 +110,7 @@ public class GlobalScript : MonoBehaviour {
 			PlayerPrefs.SetFloat("BestTime", 60f);
 		
 		
-						float temp = PlayerPrefs.GetFloat ("BestTime");
-
-						return temp;
+						return PlayerPrefs.GetFloat ("BestTime");
 				
 			
 		}
@@ -164,8 +157,7 @@ public class GlobalScript : MonoBehaviour {
 //create text mesh
 		public void createTextMesh(string text, Vector3 pos, int fontsize = 250){
 		// Clones the textUI prefab at a world position, with no parent.
-		TextMesh sampleTextMesh = textUI;
-		sampleTextMesh = Instantiate(sampleTextMesh);
+		TextMesh sampleTextMesh = Instantiate(textUI);
 		sampleTextMesh.transform.position = pos;
 		sampleTextMesh.fontSize = fontsize;
 		sampleTextMesh.text = text;

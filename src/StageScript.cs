@@ -874,8 +874,7 @@ public class StageScript : MonoBehaviour {
 			// Once the schedule ends, startGame is false, Update stops adding time, and the
 			// game-over prefab is created once.
 			startGame = false;
-			Transform tempTransform = GlobalScript.Instance.gameOverInterfacePrefab;
-			Instantiate (tempTransform);
+			Instantiate(GlobalScript.Instance.gameOverInterfacePrefab);
 		}
 
 	

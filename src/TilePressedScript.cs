@@ -264,8 +264,7 @@ public class TilePressedScript : MonoBehaviour {
     //Pasar a gameover
     void ShowGameOver()
     {
-        Transform tempTransform = GlobalScript.Instance.gameOverInterfacePrefab;
-        Instantiate(tempTransform);
+        Instantiate(GlobalScript.Instance.gameOverInterfacePrefab);
 
 
 
@@ -357,8 +356,7 @@ public class TilePressedScript : MonoBehaviour {
 				pressed = true;
 				theStage.isLostLevel  = false;
 
-				Transform tempTransform = GlobalScript.Instance.gameOverInterfacePrefab;
-				Instantiate(tempTransform);
+				Instantiate(GlobalScript.Instance.gameOverInterfacePrefab);
 
 			}
 		}
