@@ -68,11 +68,11 @@ public class GameEndScript : MonoBehaviour {
 		textUI.fontSize = 800;
 		textUI.color = Color.white;
 
-		TextMesh newHighScore = Instantiate(textUI);
-		newHighScore.transform.parent = gameObject.transform;
-		newHighScore.transform.position = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y+4,gameObject.transform.position.z-1);
-		newHighScore.fontSize = 250;
-		newHighScore.color = Color.white;
+		TextMesh highScoreText = Instantiate(textUI);
+		highScoreText.transform.parent = gameObject.transform;
+		highScoreText.transform.position = new Vector3(gameObject.transform.position.x,gameObject.transform.position.y+4,gameObject.transform.position.z-1);
+		highScoreText.fontSize = 250;
+		highScoreText.color = Color.white;
 
 		
 		if(theStage.isLostLevel){
@@ -83,7 +83,7 @@ public class GameEndScript : MonoBehaviour {
 
 		textUI.text = "" + currentScore;
 		// Read after the save above, so a new record shows here at once.
-		newHighScore.text = "Best " + GlobalScript.Instance.getHighScore();
+		highScoreText.text = "Best " + GlobalScript.Instance.getHighScore();
 
 		theStage.stopGame();
 		
@@ -125,7 +125,7 @@ public class GameEndScript : MonoBehaviour {
 			print("RAMDOM "+rndValue);
 
 			if(rndValue==1){
-				StartCoroutine(RetardoBannerAdmob());
+				StartCoroutine(RetardoInterstitialAdmob());
 			}
 
 			}
@@ -141,7 +141,7 @@ public class GameEndScript : MonoBehaviour {
 			print("RAMDOM "+rndValue);
 
 			if(rndValue==1){	
-				StartCoroutine(RetardoBannerAdmob());
+				StartCoroutine(RetardoInterstitialAdmob());
 			}
 		}
 
@@ -150,7 +150,7 @@ public class GameEndScript : MonoBehaviour {
 		}
 
 		
-		IEnumerator RetardoBannerAdmob() {
+		IEnumerator RetardoInterstitialAdmob() {
 		// The interstitial is requested 1.5 s after the end screen starts.
 		yield return new WaitForSeconds(1.5f);
 		GameObject.Find("AdmobVNTISInterstitialObject").GetComponent<AdmobVNTIS_Interstitial>().showInterstitial();

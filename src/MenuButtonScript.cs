@@ -11,13 +11,13 @@ public class MenuButtonScript : MonoBehaviour
     public bool immediateActivateScene = false;
     protected AsyncOperation async;
     protected float progressPercent = 0;
-    private MenuScript theStage;
+    private MenuScript theMenu;
 
 
     void Start()
     {
         AnimacionLoading.SetActive(false);
-        theStage = FindObjectOfType<MenuScript>();
+        theMenu = FindObjectOfType<MenuScript>();
         // OnMouseDown and OnMouseUp only fire on objects with a collider, so one is added here.
         gameObject.AddComponent<BoxCollider2D>();
     }

@@ -396,11 +396,11 @@ public class StageScript : MonoBehaviour {
 	/// = -1, in front of the z = 0 light tiles.
 	/// </summary>
 	void generarFilaNormal(float posY){
-		int varNumeroFilas;
-		varNumeroFilas = 4;
-		float blackPosition = Mathf.FloorToInt (Random.value * varNumeroFilas);
+		int varNumeroColumnas;
+		varNumeroColumnas = 4;
+		float blackPosition = Mathf.FloorToInt (Random.value * varNumeroColumnas);
 
-		for (int i = 0; i < varNumeroFilas; ++i) {
+		for (int i = 0; i < varNumeroColumnas; ++i) {
 
 			Transform button;
 			float varZ = 0;
@@ -424,11 +424,11 @@ public class StageScript : MonoBehaviour {
 	}
 
 	void generarFilaTodoNegro(float posY){
-		int varNumeroFilas;
-		varNumeroFilas = 4;
+		int varNumeroColumnas;
+		varNumeroColumnas = 4;
 
 
-		for (int i = 0; i < varNumeroFilas; ++i) {
+		for (int i = 0; i < varNumeroColumnas; ++i) {
 
 			Transform button;
 			float varZ = 0;
@@ -447,11 +447,11 @@ public class StageScript : MonoBehaviour {
 	}
 
 	void generarFilaTodoBlanco(float posY){
-		int varNumeroFilas;
-		varNumeroFilas = 4;
+		int varNumeroColumnas;
+		varNumeroColumnas = 4;
 
 
-		for (int i = 0; i < varNumeroFilas; ++i) {
+		for (int i = 0; i < varNumeroColumnas; ++i) {
 
 			Transform button;
 			float varZ = 0;

@@ -144,12 +144,12 @@ public class TilePressedScript : MonoBehaviour {
 
                         PlayerPrefs.SetInt("Corazones", PlayerPrefs.GetInt("Corazones")-1);
 
-                        Transform tempTransform2 = Instantiate(tombolWrong);
-                        tempTransform2.parent = theStage.tombolContainer.transform;
+                        Transform wrongMarker = Instantiate(tombolWrong);
+                        wrongMarker.parent = theStage.tombolContainer.transform;
 
-                        tempTransform2.position = gameObject.transform.position;
+                        wrongMarker.position = gameObject.transform.position;
 
-                        Destroy(tempTransform2.gameObject, 2);
+                        Destroy(wrongMarker.gameObject, 2);
 
                         return;
 
@@ -269,9 +269,9 @@ public class TilePressedScript : MonoBehaviour {
 
 
 
-        Transform tempTransform2 = Instantiate(tombolWrong);
-        tempTransform2.parent = theStage.tombolContainer.transform;
-        tempTransform2.position = GlobalScript.Instance.getGameOverPos();
+        Transform wrongMarker = Instantiate(tombolWrong);
+        wrongMarker.parent = theStage.tombolContainer.transform;
+        wrongMarker.position = GlobalScript.Instance.getGameOverPos();
 
     }
     // Update is called once per frame
@@ -310,13 +310,13 @@ public class TilePressedScript : MonoBehaviour {
 
                         PlayerPrefs.SetInt("Corazones", PlayerPrefs.GetInt("Corazones")-1);
 
-                        Transform tempTransform2 = Instantiate(tombolWrong);
-                        tempTransform2.parent = theStage.tombolContainer.transform;
+                        Transform wrongMarker = Instantiate(tombolWrong);
+                        wrongMarker.parent = theStage.tombolContainer.transform;
 					// The wrong marker is drawn 3 units above the missed tile so it stays on
 					// screen.
-					tempTransform2.position = new Vector3 (gameObject.transform.position.x , gameObject.transform.position.y + 3, gameObject.transform.position.z);
+					wrongMarker.position = new Vector3 (gameObject.transform.position.x , gameObject.transform.position.y + 3, gameObject.transform.position.z);
 
-                        Destroy(tempTransform2.gameObject, 2);
+                        Destroy(wrongMarker.gameObject, 2);
 
 					Destroy (gameObject);
                     }
