@@ -23,8 +23,6 @@ public class TilePressedScript : MonoBehaviour {
 	//to access container
 	Transform cont ;
 
-	StageScript varStageScript;
-
 	private float varContadorSegundos;
 
 
@@ -277,8 +275,7 @@ public class TilePressedScript : MonoBehaviour {
     // Update is called once per frame
     void Update () {
 
-		varStageScript = GameObject.Find ("Script").GetComponent<StageScript> ();
-		varContadorSegundos = varStageScript.contadorSegundos;
+		varContadorSegundos = theStage.contadorSegundos;
 
 		// After 595 s the miss line drops from -5.5 to -50.5, so unpressed dark tiles no longer
 		// cost lives. Tiles are still removed at y = -6, before reaching either line in this late
